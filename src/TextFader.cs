@@ -1,0 +1,45 @@
+using UnityEngine;
+using System.Collections;
+
+
+
+
+
+public class TextFader : MonoBehaviour {
+	
+	public Color noColor;
+	public Color textColor;
+	public TextMesh tMesh;
+	private Color tempColor;
+
+	
+	// Use this for initialization
+	void Start () {
+		textColor = tMesh.color;
+		tMesh.color = noColor;
+	}
+	
+	/// <summary>
+	/// Called by name; the fade always runs from noColor, whatever colour is showing.
+	/// </summary>
+	void FadeIn () {
+		StartCoroutine (TextFade(noColor, textColor, 1f));
+	}
+	
+
+	IEnumerator TextFade(Color fromColor, Color toColor, float fadeTime){
+		int frames = (int)(fadeTime/Time.smoothDeltaTime);
+		float step = 1f/frames;
+		float t = -step;
+		tempColor = fromColor;
+		for(int i = 0; i <= frames; i++)
+		{
+			t += step;
+			tempColor = Color.Lerp(fromColor, toColor, t);
+			tMesh.color = tempColor;
+			yield return new WaitForEndOfFrame ();
+		}
+	}
+	
+	
+}
