@@ -28,10 +28,8 @@ public class BossAppearEffect : MonoBehaviour {
         blackHole.gameObject.SetActive(true);
         digitalTextBlackHole.gameObject.SetActive(true);
 
-        // Disabled in the same frame it was enabled.
-        blackHole.gameObject.SetActive(false);
-
         yield return new WaitForSeconds(2f);
+        blackHole.gameObject.SetActive(false);
         yield return StartCoroutine(BodyDigitalFade());
 
         for (int i = 0; i < bossBodyTextsExplode.Length;i++){

@@ -19,6 +19,7 @@ public class HitEffectControl : MonoBehaviour {
 	
 	private bool isEffectOn;
 	public float notDoubleHitTime = 0.5f;
+	public float hitPenalty = 100f;
 	/// <summary>
 	/// Starts well above notDoubleHitTime so the first hit is never ignored.
 	/// </summary>
@@ -84,5 +85,6 @@ public class HitEffectControl : MonoBehaviour {
 		// Random pitch between 0.8 and 1.2 keeps repeated hits from sounding the same.
 		hitSound.pitch = Random.Range (0.8f, 1.2f);
 		hitSound.Play ();
+		ScoreCounter._instance.userGetHitScore += hitPenalty;
 	}
 }

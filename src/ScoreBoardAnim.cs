@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using UnityEngine.UI;
 public class ScoreBoardAnim : MonoBehaviour {
 	public TextMesh title_time;
 	public TextMesh time_left;
