@@ -65,6 +65,7 @@ public class BattleTests : GameTest
         Driver.Run(1f);
         Assert.False(Find("Glass").activeSelf);
         Send("BossAnimation", "ClapsAttack");
+        Assert.True(Find("Glass").activeSelf);
         Send("BossAnimation", "LeftFistAttack");
         Assert.Equal(vibrations + 2, Handheld.vibrations);
         Assert.Equal(200f, ScoreCounter._instance.userGetHitScore);

@@ -1,6 +1,7 @@
-// Not an engine name: the driver that plays the part of the Unity player loop for the example and
-// the tests. It keeps the scene list, steps frames (Start, Update, coroutines, LateUpdate, end of
-// frame, Destroy, scene loads), and feeds keys, the pointer and mouse presses on objects.
+// Part of the Unity engine stand-in, though not an engine name: the driver that plays the part of the
+// player loop for the example and the tests. It keeps the scene list, steps frames (Start, Update,
+// coroutines, LateUpdate, end of frame, Destroy, scene loads), and feeds keys, the pointer and mouse
+// presses on objects.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,7 +67,6 @@ namespace UnityEngine
         static void Frame()
         {
             Time.frameCount++;
-            Time.time += Time.deltaTime;
             foreach (MonoBehaviour b in Live())
                 if (!b.started && Live(b))
                 {

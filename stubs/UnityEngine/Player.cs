@@ -10,7 +10,7 @@ namespace UnityEngine
     {
         public static float deltaTime => 0.02f;
         public static float smoothDeltaTime => deltaTime;
-        public static float time { get; internal set; }
+        public static float time => frameCount * deltaTime;
         public static int frameCount { get; internal set; }
     }
 
