@@ -14,7 +14,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
         public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 
         internal virtual Component Copy() => (Component)MemberwiseClone();
