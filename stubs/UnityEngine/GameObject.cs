@@ -13,7 +13,7 @@ namespace UnityEngine
 
         public Transform transform { get; }
         public bool activeSelf { get; internal set; } = true;
-        public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        internal bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public GameObject(string name)
         {

@@ -10,8 +10,8 @@ namespace UnityEngine
     {
         public static float deltaTime => 0.02f;
         public static float smoothDeltaTime => deltaTime;
-        public static float time => frameCount * deltaTime;
-        public static int frameCount { get; internal set; }
+        internal static float time => frameCount * deltaTime;
+        internal static int frameCount;
     }
 
     public enum KeyCode { Q = 113 }
