@@ -25,10 +25,10 @@ while ((line = Console.ReadLine()) != null)
     }
     switch (words[0])
     {
-        case "load": Driver.Load(words[1]); break;
+        case "load": Driver.Load(words[1]); Driver.Step(); break;
         case "wait": Driver.Run(float.Parse(words[1])); break;
         case "mouse": Driver.MovePointer(float.Parse(words[1]), float.Parse(words[2])); Driver.Step(); break;
-        case "key": Driver.PressKey(Enum.Parse<KeyCode>(words[1])); break;
+        case "key": if (Enum.TryParse(words[1], out KeyCode key)) Driver.PressKey(key); else Console.WriteLine("the game reads no key " + words[1]); break;
         case "press": Mouse(Driver.Press(target)); break;
         case "release": Mouse(Driver.Release(target)); break;
         case "click": Mouse(Driver.Press(target)); Driver.Release(target); Driver.Step(); break;

@@ -21,10 +21,10 @@ public class FlameBullet : MonoBehaviour {
         flameLoop.volume = 0f;
         flameBurst.volume = 1f;
         flameBurst.Play();
+        flameLoop.clip = flameLoopClip;
         flameLoop.Play();
         StartCoroutine(SoundCrossFade());
         tempPos = Vector3.zero;
-        flameLoop.clip = flameLoopClip;
         _collider.enabled = true;
         t = 0f;
     }

@@ -93,6 +93,7 @@ public class BattleTests : GameTest
         Assert.Single(clicks);
 
         Driver.Run(1f);
+        Assert.Equal("flame-loop", Get<AudioSource>("FlameLoop").played[0].name);
         Assert.InRange(Get<AudioSource>("FlameBurst").volume, 0.01f, 0.99f);
         Assert.InRange(Get<AudioSource>("FlameLoop").volume, 0.01f, 0.99f);
         Assert.NotEqual(0f, Find("FlameBody").transform.localPosition.z);
