@@ -7,7 +7,7 @@ public class LightBlink : MonoBehaviour {
     private int counter;
 
 	void Update () {
-        if (counter++ % 2 == 0) {
+        if (++counter % 2 == 0) {
             // A fresh random intensity from randomRange produces the flicker.
             _light.intensity = Random.Range(randomRange.x, randomRange.y);
             counter = 0;
