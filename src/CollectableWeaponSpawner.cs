@@ -21,7 +21,7 @@ public class CollectableWeaponSpawner : MonoBehaviour {
         // The int overload excludes the upper bound, so every prefab index can be picked; an empty
         // array fails on indexing.
         int rand = Random.Range(0, collectableWeaponPrefab.Length);
-        GameObject temp = (GameObject)Instantiate(collectableWeaponPrefab[rand], GetRandomSpawnPos(), Quaternion.identity);
+        GameObject temp = Instantiate(collectableWeaponPrefab[rand], GetRandomSpawnPos(), Quaternion.identity);
         temp.GetComponent<CollectableWeapon>().SetupTargetPos(GetRandomToPos());
         spawnedWeapon.Add(temp);
     }

@@ -33,7 +33,7 @@ public class SelteviaGoController : MonoBehaviour {
 
         nowHealth = bossHealth;
         // Bar width is proportional to health, e.g. 500/1000 × 10 = 5.
-        healthBarObj.transform.localScale = new Vector3((float)nowHealth/(float)bossHealth*fullHealthWidth,1,1);
+        healthBarObj.transform.localScale = new Vector3((float)nowHealth/bossHealth*fullHealthWidth,1,1);
 
         // Takes the right edge as position plus scale, which holds only if the bar's pivot is on
         // its left edge and it has unit width.
@@ -92,7 +92,7 @@ public class SelteviaGoController : MonoBehaviour {
 
             nowHealth = 0;
         }
-        healthBarObj.transform.localScale = new Vector3((float)nowHealth / (float)bossHealth * fullHealthWidth, 1, 1);
+        healthBarObj.transform.localScale = new Vector3((float)nowHealth / bossHealth * fullHealthWidth, 1, 1);
 
         minusEffectKey = true;
         // Each hit restarts the hold, so fast hits keep the lag bar still until they stop.

@@ -15,7 +15,7 @@ public class VictoryTextAnim : MonoBehaviour {
 	{
 		// Reading .material gives this renderer its own material instance, so the tint change does
 		// not touch other objects.
-		_mat = gameObject.GetComponent<MeshRenderer> ().material as Material;
+		_mat = gameObject.GetComponent<MeshRenderer> ().material;
 		originColor = _mat.GetColor ("_TintColor");
 		_mat.SetColor ("_TintColor", noColor);
 		yield return TextFade (noColor, originColor, 1f);

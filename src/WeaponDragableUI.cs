@@ -58,7 +58,7 @@ public class WeaponDragableUI : MonoBehaviour {
             DroppingWeaponManager._instance.AimingOff();
             // The bomb uses the dragged position, which must be read before the icon snaps back
             // below.
-            BulletFirer._instance.DropBomb(transform.position, (GameObject)Instantiate(weaponBodyPrefab, transform.position, Quaternion.identity));
+            BulletFirer._instance.DropBomb(transform.position, Instantiate(weaponBodyPrefab, transform.position, Quaternion.identity));
             transform.localPosition = originalPos;
             StartCooldown();
         }
