@@ -84,14 +84,12 @@ public class ScoreBoardAnim : MonoBehaviour {
 		int frames = (int)(scoreAddTime/Time.smoothDeltaTime);
 		float step = 1f/frames;
 		float t = -step;
-		float scoreCounter = 0f;
 		
 		SceneReferenceManager._instance.sceneAudioPlayer.PlayOneShot (countScoreSound);
 		for(int i = 0; i <= frames; i++)
 		{
 			t += step;
-			scoreCounter = toScore * t;
-			targetTextMesh.text = Mathf.Round(scoreCounter).ToString();	//set score
+			targetTextMesh.text = Mathf.Round(toScore * t).ToString();	//set score
 			yield return new WaitForEndOfFrame();
 		}
 		

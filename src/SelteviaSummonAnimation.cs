@@ -88,13 +88,11 @@ public class SelteviaSummonAnimation : MonoBehaviour {
         int frames = (int)(flyToScreenTime/Time.smoothDeltaTime);
         float step = 1f / frames;
         float t = -1f * step;
-        Vector3 tempLocalPos=rotater.localPosition;
         Vector3 originalPos = rotater.localPosition;
 
         for (int i = 0; i <= frames;i++){
             t += step;
-            tempLocalPos = Vector3.Slerp(originalPos,Vector3.zero,flyingCurve.Evaluate(t));
-            rotater.localPosition = tempLocalPos;
+            rotater.localPosition = Vector3.Slerp(originalPos,Vector3.zero,flyingCurve.Evaluate(t));
 
             Quaternion toRotation = Quaternion.LookRotation(flyToTarget.position - transform.position);
             // Slerping from the current rotation with a rising t compounds the turn, so it settles

@@ -10,7 +10,6 @@ public class TextFader : MonoBehaviour {
 	public Color noColor;
 	public Color textColor;
 	public TextMesh tMesh;
-	private Color tempColor;
 
 	
 	// Use this for initialization
@@ -31,12 +30,10 @@ public class TextFader : MonoBehaviour {
 		int frames = (int)(fadeTime/Time.smoothDeltaTime);
 		float step = 1f/frames;
 		float t = -step;
-		tempColor = fromColor;
 		for(int i = 0; i <= frames; i++)
 		{
 			t += step;
-			tempColor = Color.Lerp(fromColor, toColor, t);
-			tMesh.color = tempColor;
+			tMesh.color = Color.Lerp(fromColor, toColor, t);
 			yield return new WaitForEndOfFrame ();
 		}
 	}

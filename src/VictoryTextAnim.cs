@@ -4,7 +4,6 @@ using System.Collections;
 public class VictoryTextAnim : MonoBehaviour {
 	public Color noColor;
 	public Color originColor;
-	private Color tempColor;
 	private Material _mat;
 	
 	/// <summary>
@@ -32,12 +31,10 @@ public class VictoryTextAnim : MonoBehaviour {
 		int frames = (int)(fadeTime/Time.smoothDeltaTime);
 		float step = 1f/frames;
 		float t = -step;
-		tempColor = fromColor;
 		for(int i = 0; i <= frames; i++)
 		{
 			t += step;
-			tempColor = Color.Lerp(fromColor, toColor, t);
-			_mat.SetColor ("_TintColor", tempColor);
+			_mat.SetColor ("_TintColor", Color.Lerp(fromColor, toColor, t));
 			yield return new WaitForEndOfFrame ();
 		}
 	}
