@@ -21,9 +21,9 @@ public class CollectableWeaponSpawner : MonoBehaviour {
         // The int overload excludes the upper bound, so every prefab index can be picked; an empty
         // array fails on indexing.
         int rand = Random.Range(0, collectableWeaponPrefab.Length);
-        GameObject temp = Instantiate(collectableWeaponPrefab[rand], GetRandomSpawnPos(), Quaternion.identity);
-        temp.GetComponent<CollectableWeapon>().SetupTargetPos(GetRandomToPos());
-        spawnedWeapon.Add(temp);
+        GameObject weapon = Instantiate(collectableWeaponPrefab[rand], GetRandomSpawnPos(), Quaternion.identity);
+        weapon.GetComponent<CollectableWeapon>().SetupTargetPos(GetRandomToPos());
+        spawnedWeapon.Add(weapon);
     }
 
     public void RemoveFromList (GameObject obj) {

@@ -46,11 +46,11 @@ public class HitEffectControl : MonoBehaviour {
 			
 			// t/effectTime runs from 0 to 1, mapped by the curve to lerp both quads' alpha between
 			// their from and to values.
-			float _temp = effectCurve.Evaluate(t/effectTime);
+			float curveValue = effectCurve.Evaluate(t/effectTime);
 			
 			
-			glassColor.a = Mathf.Lerp(glassAlphaFromTo.x,glassAlphaFromTo.y, _temp); 
-			redScreenColor.a = Mathf.Lerp(redScreenAlphaFromTo.x, redScreenAlphaFromTo.y, _temp);
+			glassColor.a = Mathf.Lerp(glassAlphaFromTo.x,glassAlphaFromTo.y, curveValue); 
+			redScreenColor.a = Mathf.Lerp(redScreenAlphaFromTo.x, redScreenAlphaFromTo.y, curveValue);
 			
 			glassMat.SetColor("_TintColor", glassColor);
 			redScreenMat.SetColor("_TintColor", redScreenColor);

@@ -136,7 +136,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void CollectableWeaponsFlyToASpotThenACLickCollectsOne()
+    public void CollectableWeaponsFlyToASpotThenAClickCollectsOne()
     {
         Load(Scenes.Battle);
         Get<CollectableWeaponSpawner>("WeaponSpawner").Spawn();
